@@ -297,19 +297,19 @@ namespace VelveRen.Classes
                     rslt = xl >= lv1 && xl <= lv2;
                 }
             if (rslt == false)
-                if (pPLI.RuleType == RMPlaylistRuleType.rmRTAlbum || pPLI.RuleType == RMPlaylistRuleType.rmRTAny) 
+                if (pPLI.RuleType == RMPlaylistRuleType.rmRTAlbum || pPLI.RuleType == RMPlaylistRuleType.rmRTMulti) 
                     if (Album != null)
                         rslt = StringFitsRule(Album, pPLI.KeyValue, stWith, enWith);
             if (rslt == false) 
-                if (pPLI.RuleType == RMPlaylistRuleType.rmRTArtist || pPLI.RuleType == RMPlaylistRuleType.rmRTAny)
+                if (pPLI.RuleType == RMPlaylistRuleType.rmRTArtist || pPLI.RuleType == RMPlaylistRuleType.rmRTMulti)
                     if (Artist != null)
                         rslt = StringFitsRule(Artist, pPLI.KeyValue, stWith, enWith);
             if (rslt == false)
-                if (pPLI.RuleType == RMPlaylistRuleType.rmRTGenre || pPLI.RuleType == RMPlaylistRuleType.rmRTAny)
+                if (pPLI.RuleType == RMPlaylistRuleType.rmRTGenre || pPLI.RuleType == RMPlaylistRuleType.rmRTMulti)
                     if (Genre != null)
                         rslt = StringFitsRule(Genre, pPLI.KeyValue, stWith, enWith);
             if (rslt == false)
-                if (pPLI.RuleType == RMPlaylistRuleType.rmRTTag || pPLI.RuleType == RMPlaylistRuleType.rmRTAny)
+                if (pPLI.RuleType == RMPlaylistRuleType.rmRTTag || pPLI.RuleType == RMPlaylistRuleType.rmRTMulti)
                     rslt = Tags.Count(x => x.ToUpper().Trim() == pPLI.KeyValue.ToUpper().Trim()) > 0;
             return (rslt);
         }

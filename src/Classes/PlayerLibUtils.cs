@@ -241,6 +241,11 @@ namespace VelveRen.Classes
                 catch { //No error 
                 }
         }
+        public static string DoubleToTimeString(double pSeconds)
+        {
+            int secs = (int)pSeconds;
+            return (secs / 60).ToString() + ":" + (secs % 60).ToString("00");
+        }
         public static double TimeStringToDouble(string pTimeString, double pDefValue)
         {
             double rx = pDefValue;

@@ -104,6 +104,7 @@ namespace VelveRen
             // tmr
             // 
             this.tmr.Interval = 750;
+            this.tmr.Tick += new System.EventHandler(this.tmr_Tick);
             // 
             // pnlTop
             // 

@@ -353,6 +353,11 @@ namespace VelveRen
             MIP.UpdateGUIForNewMedia();
         }
 
+        private void tmr_Tick(object sender, EventArgs e)
+        {
+            MIP.Position = WiMP.Ctlcontrols.currentPosition;
+        }
+
 
         private void stMain_Resize(object sender, EventArgs e)
         {

@@ -86,6 +86,10 @@ namespace VelveRen.Widgets
                 {
                     return AddRuleNodeFromEditLoad(pPLI, pParent);
                 }
+                if (pPLI.ItemType == RMPlaylistItemType.rmPTFile)
+                {
+                    AddFileNode(pPLI.KeyValue, pParent);
+                }
                 return null;
             }
         }
