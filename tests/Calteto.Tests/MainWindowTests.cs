@@ -134,6 +134,26 @@ namespace Calteto.Tests
         }
 
         [Fact]
+        public void RandomMode_NextTakesItsRowFromTheMainFormsRandom_FirstCanBeForced()
+        {
+            Run(() =>
+            {
+                frmMain main = Start(Enumerable.Range(1, 6).Select(i => Track("T" + i, "X")).ToArray());
+                Get<CheckBox>(Panel(main), "cbRandom").Checked = true;
+                main.rnd = new Random(11);
+                Random expected = new Random(11);
+
+                for (int i = 0; i < 4; i++)
+                {
+                    ClickButton(Panel(main), "Next");
+                    Assert.Equal("T" + (expected.Next(6) + 1), main.LibraryLoadPanel.CurrentItemMediaListing.Title);
+                }
+                main.SelectFirst(true);
+                Assert.Equal("T1", main.LibraryLoadPanel.CurrentItemMediaListing.Title);
+            });
+        }
+
+        [Fact]
         public void RatingAndVolumeTweakChosenInThePanel_AreStoredInTheLibrary()
         {
             Run(() =>
