@@ -69,6 +69,43 @@ namespace Calteto.Tests
         }
 
         [Fact]
+        public void EditorMenus_AlterWrapAndDeleteNodes()
+        {
+            Run(() =>
+            {
+                frmMain main = StartLibrary();
+                Answer(f =>
+                {
+                    UC_PlaylistEditor editor = Get<UC_PlaylistEditor>(f, "uC_PlaylistEditor1");
+                    TreeView tree = Get<TreeView>(editor, "tvPlaylist");
+                    Click(editor, "aNDToolStripMenuItem");
+                    TreeNode group = tree.SelectedNode;
+                    Click(editor, "miAddRule");
+                    Get<TextBox>(editor, "tbKeyValue").Text = "ABBA";
+                    TreeNode abba = tree.SelectedNode;
+                    tree.SelectedNode = group;
+                    Click(editor, "miAddRule");
+                    Get<TextBox>(editor, "tbKeyValue").Text = "Pop";
+                    TreeNode pop = tree.SelectedNode;
+                    tree.SelectedNode = group;
+                    Click(editor, "oRToolStripMenuItem");
+                    Click(editor, "miDeleteSection");
+                    tree.SelectedNode = group;
+                    Click(editor, "miAlterGroup_OR");
+                    tree.SelectedNode = abba;
+                    Click(editor, "miWrapper_NOT");
+                    tree.SelectedNode = pop;
+                    Click(editor, "miDeleteRule");
+                    AnswerName("Shaped");
+                    ClickButton(f, "Save");
+                });
+                Click(main, "addPlaylistToolStripMenuItem");
+
+                Assert.Equal(new[] { "[OR]", "[NOT]", "RULE:MULTI[|*x*|]:ABBA", "[/NOT]", "[/OR]" }, PlaylistLines("Shaped"));
+            });
+        }
+
+        [Fact]
         public void LoadPlaylist_ShowsOnlyItsTracksUntilFullLibrary()
         {
             Run(() =>

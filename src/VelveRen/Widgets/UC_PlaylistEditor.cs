@@ -964,12 +964,12 @@ namespace VelveRen.Widgets
 
         private void miDeleteRule_Click(object sender, EventArgs e)
         {
-            tvPlaylist.Nodes.Remove(tvPlaylist.SelectedNode);
+            tvPlaylist.SelectedNode.Remove();
         }
 
         private void miDeleteSection_Click(object sender, EventArgs e)
         {
-            tvPlaylist.Nodes.Remove(tvPlaylist.SelectedNode);
+            tvPlaylist.SelectedNode.Remove();
         }
 
     }
