@@ -77,7 +77,7 @@ namespace Calteto.Tests
         }
 
         [Fact]
-        public void SelectingARowPlaysIt_AtItsEndTheNextPlays_UnlessStopAfterTrack()
+        public void SelectingARowPlaysIt_AtItsEndTheNextPlays_UnlessStopOrCloseAfterTrack()
         {
             Run(() =>
             {
@@ -94,12 +94,16 @@ namespace Calteto.Tests
                 Assert.Equal(WMPPlayState.wmppsPlaying, player.playState);
                 Assert.Equal("c", Panel(main).TrackName);
 
-                main.StopAfterTrack = true;
+                ClickLink(Get<LinkLabel>(main, "lbStopAfterTrack"));
                 Pump(() => player.playState == WMPPlayState.wmppsStopped);
                 Wait(0.5);
                 Assert.Equal(files[2], main.FileName);
                 Assert.Equal(WMPPlayState.wmppsStopped, player.playState);
                 Assert.False(main.StopAfterTrack);
+
+                ClickLink(Get<LinkLabel>(main, "lbCloseAfterSong"));
+                ClickButton(Panel(main), "Play");
+                Pump(() => main.IsDisposed);
             });
         }
 
