@@ -279,9 +279,10 @@ namespace VelveRen.Classes
             if (!_UpdatingDisplay)
             {
                 _UserRating = (RMRatingStars)ddlRating.SelectedIndex;
-                if (CurrentMediaListing != null)
+                MediaListing ml = CurrentMediaListing;
+                if (ml != null)
                 {
-                    PlayerLibUtils.MediaList.SetRating(CurrentMediaListing.SerialID, _UserRating);
+                    PlayerLibUtils.MediaList.SetRating(ml.SerialID, _UserRating);
                     PlayerLibUtils.LibraryLoadPanel().UpdateSelectedItem();
                 }
             }
@@ -292,9 +293,10 @@ namespace VelveRen.Classes
             if (!_UpdatingDisplay)
             {
                 VOM = PlayerLibUtils.StringToVolumeTweak(ddlVolumeTweak.Text);
-                if (CurrentMediaListing != null)
+                MediaListing ml = CurrentMediaListing;
+                if (ml != null)
                 {
-                    PlayerLibUtils.MediaList.SetVolumeTweak(CurrentMediaListing.SerialID, VOM);
+                    PlayerLibUtils.MediaList.SetVolumeTweak(ml.SerialID, VOM);
                     PlayerLibUtils.LibraryLoadPanel().UpdateSelectedItem();
                 }
             }
