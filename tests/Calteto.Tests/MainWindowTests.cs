@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -175,6 +176,32 @@ namespace Calteto.Tests
                 MediaListing stored = Assert.Single(main._MediaInfo.Library);
                 Assert.Equal(RMRatingStars.ur4Stars, stored.UserRating);
                 Assert.Equal(RMVolumeTweak.vtQuiet, stored.VolumeTweak);
+            });
+        }
+
+        [Fact]
+        public void Tags_AddedAndRemovedAreStoredInTheLibrary_ATagRuleListsTheTaggedTrack()
+        {
+            Run(() =>
+            {
+                MediaListing[] tracks = { Track("Alpha", "X", pFileName: Wav("a.wav", 1, "Alpha", "X")), Track("Beta", "X", pFileName: Wav("b.wav", 1, "Beta", "X")),
+                    Track("Gamma", "X", pFileName: Wav("c.wav", 1, "Gamma", "X")) };
+                tracks[1].Tags = new List<string> { "Chill", "Late Night" };
+                Directory.CreateDirectory(PlaylistDir);
+                File.WriteAllText(Path.Combine(PlaylistDir, "Trip.PL"), "RULE:TAG:road trip\r\n");
+                frmMain main = Start(tracks);
+                int alpha = main._MediaInfo.Library[0].SerialID, beta = main._MediaInfo.Library[1].SerialID;
+
+                Assert.True(main._MediaInfo.AddTag(alpha, "Road Trip"));
+                Assert.False(main._MediaInfo.AddTag(alpha, "road trip"));
+                Assert.True(main._MediaInfo.RemoveTag(beta, "chill"));
+
+                MediaInfo stored = new MediaInfo();
+                stored.LoadLibraryInfo();
+                Assert.Equal(new[] { "Road Trip" }, stored.GetMediaListingBySerialIndex(alpha).Tags);
+                Assert.Equal(new[] { "Late Night" }, stored.GetMediaListingBySerialIndex(beta).Tags);
+                Get<ToolStripMenuItem>(main, "miLoadPlaylist").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Trip").PerformClick();
+                Assert.Equal(new[] { "Alpha" }, Rows(main));
             });
         }
 

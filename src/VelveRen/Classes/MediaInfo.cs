@@ -507,6 +507,7 @@ namespace VelveRen.Classes
                     if (GetMediaListingBySerialIndex(pSerialIndex).Tags[li].Trim().ToUpper() == pTag.Trim().ToUpper())
                     {
                         GetMediaListingBySerialIndex(pSerialIndex).Tags.RemoveAt(li);
+                        SaveChunkForSerialIndex(pSerialIndex);
                         Result = true;
                     }
                 }
