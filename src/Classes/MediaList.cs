@@ -197,7 +197,7 @@ namespace VelveRen.Classes
                 {
                     tl = "<TAGS:\r\n";
                     foreach (string k in Tags)
-                        tl = tl+k.Trim()+"\r\n";
+                        tl = tl+PlayerLibUtils.EncodeFileText(k.Trim())+"\r\n";
                     tl = tl + ">\r\n";
                 }
                 vt = "";

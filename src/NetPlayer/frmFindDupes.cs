@@ -357,13 +357,15 @@ namespace Calteto.Management
                     {
                         File.Delete(lstrOrigFile);
                     }
-                    MessageBox.Show("Error. Make sure you are running as administrator.");
 
                     PlayerLibUtils.MediaList.RemoveTrackFromLibrary(liSerialID);
 
 
                 }
-                catch { }
+                catch
+                {
+                    MessageBox.Show("Error. Make sure you are running as administrator.");
+                }
 
             }
             SetLinkButtonEnabled();

@@ -33,6 +33,15 @@ namespace Calteto.Tests
                 stored.LoadLibraryInfo();
                 Assert.Equal(new[] { "Deep Track", "Top Track" }, stored.Library.Select(x => x.Title).OrderBy(t => t));
                 Assert.Equal(4, stored.Library[0].Duration, 1);
+
+                // Root ignores file modes, so a folder where the library file goes stands for one that can't be written.
+                File.Delete(Path.Combine(LibraryDir, "00000001.DAT"));
+                Directory.CreateDirectory(Path.Combine(LibraryDir, "00000001.DAT"));
+                bool reported = false;
+                Answer(f => { reported = true; ClickButton(f, "OK"); });
+                main.AddDirToLibrary(Path.Combine(AudioDir, "Folder"));
+                Assert.True(reported);
+                Assert.True(Panel(main).Visible);
             });
         }
 
@@ -52,6 +61,14 @@ namespace Calteto.Tests
                     Assert.Equal(new[] { "Loved", "plain" }, Rows(main).OrderBy(t => t));
                     Assert.Equal(RMRatingStars.ur4Stars, main._MediaInfo.Library.Single(x => x.Title == "Loved").UserRating);
                     Assert.Equal(RMRatingStars.urNotRated, main._MediaInfo.Library.Single(x => x.Title == "plain").UserRating);
+
+                    File.Delete(Path.Combine(LibraryDir, "00000001.DAT"));
+                    Directory.CreateDirectory(Path.Combine(LibraryDir, "00000001.DAT"));
+                    bool reported = false;
+                    Answer(f => { reported = true; ClickButton(f, "OK"); });
+                    Get<ToolStripMenuItem>(main, "miImportWiMPLibrary").PerformClick();
+                    Assert.True(reported);
+                    Assert.True(Panel(main).Visible);
                 }
                 finally
                 {
@@ -222,19 +239,21 @@ namespace Calteto.Tests
                     Assert.True(menu.Available);
 
                     int groups = 0, groupsAfterIgnore = 0;
+                    bool reported = false;
                     Answer(f =>
                     {
                         groups = Get<ListBox>(f, "lbDur").Items.Count;
                         ClickLink(Get<LinkLabel>(f, "linkIgnore"));
                         groupsAfterIgnore = Get<ListBox>(f, "lbDur").Items.Count;
                         AnswerButton("Yes");
-                        AnswerButton("OK");
+                        Answer(m => { reported = true; ClickButton(m, "OK"); });
                         ClickLink(Get<LinkLabel>(f, "linkDel2"));
                     });
                     menu.PerformClick();
 
                     Assert.Equal(2, groups);
                     Assert.Equal(1, groupsAfterIgnore);
+                    Assert.False(reported);
                     string ignoreList = Path.Combine(DataDir, "Info", "Duplicates", "IgnoreList.DAT");
                     Assert.Equal(new[] { main._MediaInfo.Library[0].SerialID + "," + main._MediaInfo.Library[1].SerialID }, File.ReadAllLines(ignoreList));
                     Assert.False(File.Exists(files[3]));

@@ -143,6 +143,22 @@ namespace Calteto.Tests
                 Click(main, "editPlaylistToolStripMenuItem");
 
                 Assert.Equal(lines, PlaylistLines("Mix"));
+
+                // A playlist the editor can't read is reported, and saving asks for a name instead of overwriting it.
+                string[] broken = { "[OR]", "RULE:GENRE Pop", "[/OR]" };
+                File.WriteAllLines(PlaylistFile("Broken"), broken);
+                Answer(f =>
+                {
+                    Get<ListBox>(f, "lbPlaylists").SelectedItem = "Broken";
+                    ClickButton(f, "OK");
+                });
+                Answer(f => f.Close()); // the report
+                AnswerButton("Save");
+                AnswerName("Mended");
+                Click(main, "editPlaylistToolStripMenuItem");
+
+                Assert.Equal(broken, PlaylistLines("Broken"));
+                Assert.True(File.Exists(PlaylistFile("Mended")));
             });
         }
 

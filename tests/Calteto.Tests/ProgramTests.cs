@@ -123,6 +123,7 @@ namespace Calteto.Tests
                     Path.Combine(DataDir, "Offline", "a [b] & c.wav"));
                 original.VolumeTweak = RMVolumeTweak.vtLouder;
                 original.Tags = new List<string> { "90S", "LIVE" };
+                original.AddTag("R&B > Soul");
                 written.Library.Add(original);
                 written.SaveNewLibraryInfo();
 

@@ -437,8 +437,9 @@ namespace VelveRen
                     LoadCurrentMediaList();
                     this.uC_LibraryLoad1.FilterMode = this.CurrentPlaylistName != "";
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show("Error loading the library.\n" + ex.Message);
                 }
                 LoadPlaylistDropdownMenu();
                 PlayerIsDisplayed = true;
@@ -473,12 +474,15 @@ namespace VelveRen
                 _MediaInfo.SaveNewLibraryInfo();
                 SelectFirst(true);
                 WiMP.Ctlcontrols.stop();
-                PlayerIsDisplayed = true;
                 StatusDisp = "";
 
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error adding " + pFileName + " to the library.\n" + ex.Message);
+            }
             uC_LibraryLoad1.Enabled = true;
+            PlayerIsDisplayed = true;
 
         }
 
@@ -494,9 +498,12 @@ namespace VelveRen
                 PlayerIsDisplayed = false;
                 _MediaInfo.CopyWiMPLibrary();
                 LoadCurrentMediaList();
-                PlayerIsDisplayed = true;
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error importing the Windows Media Player library.\n" + ex.Message);
+            }
+            PlayerIsDisplayed = true;
         }
         private void miImportWiMPLibrary_Click(object sender, EventArgs e)
         {

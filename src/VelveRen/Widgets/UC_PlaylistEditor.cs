@@ -111,9 +111,10 @@ namespace VelveRen.Widgets
                     tvPlaylist.SelectedNode.ExpandAll();
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                PlaylistName = "";
+                MessageBox.Show("Error loading playlist " + pPlaylistName + ".\n" + ex.Message);
             }
         }
 
