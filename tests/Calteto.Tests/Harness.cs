@@ -119,6 +119,13 @@ namespace Calteto.Tests
             return main;
         }
 
+        // Root ignores file modes, so a folder where the library file goes stands for one that can't be written.
+        public static void BlockLibraryFile()
+        {
+            File.Delete(Path.Combine(LibraryDir, "00000001.DAT"));
+            Directory.CreateDirectory(Path.Combine(LibraryDir, "00000001.DAT"));
+        }
+
         public static void Pump(Func<bool> pUntil, double pSeconds = 20)
         {
             DateTime limit = DateTime.Now.AddSeconds(pSeconds);

@@ -34,9 +34,7 @@ namespace Calteto.Tests
                 Assert.Equal(new[] { "Deep Track", "Top Track" }, stored.Library.Select(x => x.Title).OrderBy(t => t));
                 Assert.Equal(4, stored.Library[0].Duration, 1);
 
-                // Root ignores file modes, so a folder where the library file goes stands for one that can't be written.
-                File.Delete(Path.Combine(LibraryDir, "00000001.DAT"));
-                Directory.CreateDirectory(Path.Combine(LibraryDir, "00000001.DAT"));
+                BlockLibraryFile();
                 bool reported = false;
                 Answer(f => { reported = true; ClickButton(f, "OK"); });
                 main.AddDirToLibrary(Path.Combine(AudioDir, "Folder"));
@@ -62,8 +60,7 @@ namespace Calteto.Tests
                     Assert.Equal(RMRatingStars.ur4Stars, main._MediaInfo.Library.Single(x => x.Title == "Loved").UserRating);
                     Assert.Equal(RMRatingStars.urNotRated, main._MediaInfo.Library.Single(x => x.Title == "plain").UserRating);
 
-                    File.Delete(Path.Combine(LibraryDir, "00000001.DAT"));
-                    Directory.CreateDirectory(Path.Combine(LibraryDir, "00000001.DAT"));
+                    BlockLibraryFile();
                     bool reported = false;
                     Answer(f => { reported = true; ClickButton(f, "OK"); });
                     Get<ToolStripMenuItem>(main, "miImportWiMPLibrary").PerformClick();
