@@ -86,7 +86,7 @@ namespace VelveRen
             this.MIP.TrackName = "";
             this.MIP.UserRating = VelveRen.Classes.RMRatingStars.urNotRated;
             this.MIP.VolumeSetting = 50;
-            this.MIP.VOM = VelveRen.Classes.RMVolumeTweak.vtNormal;
+            this.MIP.VolumeTweak = VelveRen.Classes.RMVolumeTweak.vtNormal;
             this.MIP.WiMP = null;
             // 
             // WiMP

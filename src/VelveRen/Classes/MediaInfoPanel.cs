@@ -13,7 +13,7 @@ namespace VelveRen.Classes
         protected double _Duration;
         protected double _Position;
         protected int _VolumeSetting = 50;
-        protected RMVolumeTweak _VOM = RMVolumeTweak.vtNormal;
+        protected RMVolumeTweak _VolumeTweak = RMVolumeTweak.vtNormal;
         protected RMRatingStars _UserRating = RMRatingStars.urNotRated;
         protected WMPPlayState _PlayState = WMPPlayState.wmppsUndefined;
 
@@ -100,7 +100,7 @@ namespace VelveRen.Classes
             Position = 0;
             Duration = 0;
             UserRating = RMRatingStars.urNotRated;
-            VOM = RMVolumeTweak.vtNormal;
+            VolumeTweak = RMVolumeTweak.vtNormal;
         }
 
         public void UpdateGUIForNewMedia()
@@ -137,7 +137,7 @@ namespace VelveRen.Classes
                         Genre = ml.Genre;
                         Duration = ml.Duration;
                         UserRating = ml.UserRating;
-                        VOM = ml.VolumeTweak;
+                        VolumeTweak = ml.VolumeTweak;
                     }
                     if (WiMP != null)
                     {
@@ -205,12 +205,12 @@ namespace VelveRen.Classes
             }
         }
 
-        public RMVolumeTweak VOM
+        public RMVolumeTweak VolumeTweak
         {
-            get { return _VOM; }
+            get { return _VolumeTweak; }
             set
             {
-                _VOM = value;
+                _VolumeTweak = value;
                 _UpdatingDisplay = true;
                 ddlVolumeTweak.SelectedItem = PlayerLibUtils.VolumeTweakToString(value);
                 _UpdatingDisplay = false;
@@ -222,7 +222,7 @@ namespace VelveRen.Classes
         {
             if (WiMP != null)
             {
-                WiMP.settings.volume = PlayerLibUtils.TweakVolume(VolumeSetting, VOM);
+                WiMP.settings.volume = PlayerLibUtils.TweakVolume(VolumeSetting, VolumeTweak);
             }
         }
 
@@ -292,11 +292,11 @@ namespace VelveRen.Classes
         {
             if (!_UpdatingDisplay)
             {
-                VOM = PlayerLibUtils.StringToVolumeTweak(ddlVolumeTweak.Text);
+                VolumeTweak = PlayerLibUtils.StringToVolumeTweak(ddlVolumeTweak.Text);
                 MediaListing ml = CurrentMediaListing;
                 if (ml != null)
                 {
-                    PlayerLibUtils.MediaList.SetVolumeTweak(ml.SerialID, VOM);
+                    PlayerLibUtils.MediaList.SetVolumeTweak(ml.SerialID, VolumeTweak);
                     PlayerLibUtils.LibraryLoadPanel().UpdateSelectedItem();
                 }
             }
