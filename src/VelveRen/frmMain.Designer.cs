@@ -42,7 +42,7 @@ namespace VelveRen
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.miLoadPlaylist = new System.Windows.Forms.ToolStripMenuItem();
             this.miLoadListFullLibrary = new System.Windows.Forms.ToolStripMenuItem();
-            this.playlistToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.libraryManagementToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.miAddDirToLib = new System.Windows.Forms.ToolStripMenuItem();
             this.miImportWiMPLibrary = new System.Windows.Forms.ToolStripMenuItem();
             this.playlistsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -53,7 +53,7 @@ namespace VelveRen
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.debugToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.fileSeectorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.fileSelectorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.lbCloseAfterSong = new System.Windows.Forms.LinkLabel();
             this.lbStopAfterTrack = new System.Windows.Forms.LinkLabel();
             this.uC_LibraryLoad1 = new VelveRen.Widgets.UC_LibraryLoad();
@@ -161,7 +161,7 @@ namespace VelveRen
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.miLoadPlaylist,
-            this.playlistToolStripMenuItem,
+            this.libraryManagementToolStripMenuItem,
             this.helpToolStripMenuItem,
             this.debugToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
@@ -183,18 +183,18 @@ namespace VelveRen
             this.miLoadListFullLibrary.Name = "miLoadListFullLibrary";
             this.miLoadListFullLibrary.Size = new System.Drawing.Size(140, 22);
             this.miLoadListFullLibrary.Text = "[Full Library]";
-            this.miLoadListFullLibrary.Click += new System.EventHandler(this.miSamplePlaylistToolStripMenuItem_Click);
+            this.miLoadListFullLibrary.Click += new System.EventHandler(this.miLoadPlaylistItem_Click);
             // 
-            // playlistToolStripMenuItem
+            // libraryManagementToolStripMenuItem
             // 
-            this.playlistToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.libraryManagementToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.miAddDirToLib,
             this.miImportWiMPLibrary,
             this.playlistsToolStripMenuItem,
             this.miFindDupes});
-            this.playlistToolStripMenuItem.Name = "playlistToolStripMenuItem";
-            this.playlistToolStripMenuItem.Size = new System.Drawing.Size(129, 20);
-            this.playlistToolStripMenuItem.Text = "Library Management";
+            this.libraryManagementToolStripMenuItem.Name = "libraryManagementToolStripMenuItem";
+            this.libraryManagementToolStripMenuItem.Size = new System.Drawing.Size(129, 20);
+            this.libraryManagementToolStripMenuItem.Text = "Library Management";
             // 
             // miAddDirToLib
             // 
@@ -265,18 +265,18 @@ namespace VelveRen
             // debugToolStripMenuItem
             // 
             this.debugToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.fileSeectorToolStripMenuItem});
+            this.fileSelectorToolStripMenuItem});
             this.debugToolStripMenuItem.Name = "debugToolStripMenuItem";
             this.debugToolStripMenuItem.Size = new System.Drawing.Size(54, 20);
             this.debugToolStripMenuItem.Text = "Debug";
             this.debugToolStripMenuItem.Visible = false;
             // 
-            // fileSeectorToolStripMenuItem
+            // fileSelectorToolStripMenuItem
             // 
-            this.fileSeectorToolStripMenuItem.Name = "fileSeectorToolStripMenuItem";
-            this.fileSeectorToolStripMenuItem.Size = new System.Drawing.Size(137, 22);
-            this.fileSeectorToolStripMenuItem.Text = "File Selector";
-            this.fileSeectorToolStripMenuItem.Click += new System.EventHandler(this.fileSeectorToolStripMenuItem_Click);
+            this.fileSelectorToolStripMenuItem.Name = "fileSelectorToolStripMenuItem";
+            this.fileSelectorToolStripMenuItem.Size = new System.Drawing.Size(137, 22);
+            this.fileSelectorToolStripMenuItem.Text = "File Selector";
+            this.fileSelectorToolStripMenuItem.Click += new System.EventHandler(this.fileSelectorToolStripMenuItem_Click);
             // 
             // lbCloseAfterSong
             // 
@@ -360,7 +360,7 @@ namespace VelveRen
         private System.Windows.Forms.Panel pnlStatus;
         private System.Windows.Forms.Label lblStatus;
         private System.Windows.Forms.MenuStrip menuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem playlistToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem libraryManagementToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem miAddDirToLib;
         private System.Windows.Forms.ToolStripMenuItem miImportWiMPLibrary;
         private System.Windows.Forms.Label lblStatusRight;
@@ -373,7 +373,7 @@ namespace VelveRen
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem debugToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem fileSeectorToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem fileSelectorToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem miDeletePlaylistRoot;
         private System.Windows.Forms.LinkLabel lbStopAfterTrack;
         private System.Windows.Forms.Label lblCurrentTrackLibHeader;

@@ -95,7 +95,6 @@ namespace VelveRen
         private void button1_Click(object sender, EventArgs e)
         {
             FileName = @"D:\Trax\AFI\Crash Love (Deluxe Edition)\03 - End Transmission.mp3";
-            int x = MIP.VolumeSetting;
         }
         protected void UpdateTrackListHeader()
         {
@@ -519,7 +518,7 @@ namespace VelveRen
         {
         }
 
-        private void miSamplePlaylistToolStripMenuItem_Click(object sender, EventArgs e)
+        private void miLoadPlaylistItem_Click(object sender, EventArgs e)
         {
             String Dest = "";
             if (sender is ToolStripMenuItem)
@@ -561,7 +560,7 @@ namespace VelveRen
                 {
                     ndi = new ToolStripMenuItem(PLName);
                     ndi.Tag = PLName;
-                    ndi.Click += new EventHandler(miSamplePlaylistToolStripMenuItem_Click);
+                    ndi.Click += new EventHandler(miLoadPlaylistItem_Click);
                     this.miLoadPlaylist.DropDownItems.Add(ndi);
 
                     dpi = new ToolStripMenuItem(PLName);
@@ -654,7 +653,7 @@ namespace VelveRen
             AB.ShowDialog();
             AB.Dispose();
         }
-        private void fileSeectorToolStripMenuItem_Click(object sender, EventArgs e)
+        private void fileSelectorToolStripMenuItem_Click(object sender, EventArgs e)
         {
             GenericForms.LibraryItemSelector LIS = new GenericForms.LibraryItemSelector();
             LIS.LoadFullLibrary();
@@ -700,10 +699,9 @@ namespace VelveRen
         {
             String S = "";
             String V = "ABCDEFGHIJKLMNOPQRSTUVWXYZ1234567890_ ";
-            char C, Cx;
-            foreach (char C_loopVariable in pFilename)
+            char Cx;
+            foreach (char C in pFilename)
             {
-                C = C_loopVariable;
                 Cx = Char.ToUpper(C);
                 if (V.IndexOf(Cx) < 0)
                 {
