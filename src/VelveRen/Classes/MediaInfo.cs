@@ -15,7 +15,7 @@ namespace VelveRen.Classes
         protected const string _AudioExt = ".MP3,.MP4,.WAV,.MID,.MIDI";
         protected const string _VideoExt = ".AVI,.MPG,.MPEG,*.RM";
         protected const string _DefaultExt = ".MP3,.MP4,.WAV,.MID,.MIDI";
-        private const int _LibraryThreshhold = 100;
+        private const int _LibraryThreshold = 100;
         #endregion
 
         #region Vars
@@ -176,7 +176,7 @@ namespace VelveRen.Classes
                 }
                 else
                 {
-                    if (_LibraryFileCounts[sNext] < _LibraryThreshhold)
+                    if (_LibraryFileCounts[sNext] < _LibraryThreshold)
                     {
                         bOk = true;
                     }
@@ -201,7 +201,6 @@ namespace VelveRen.Classes
 
         public bool SaveNewLibraryInfo()
         {
-            string R = PlayerLibUtils.GetNextSerial("", 8);
             bool Result = false;
             PlayerLibUtils.SetStatusDisp("Saving Library", false);
             string Index = GetNextAvailableLibFile("");
@@ -214,7 +213,7 @@ namespace VelveRen.Classes
                 NewIndex++;
                 LibFileCount++;
                 // Too big
-                if (LibFileCount > _LibraryThreshhold)
+                if (LibFileCount > _LibraryThreshold)
                 {
                     // Save and reset
                     SaveLibraryChunk(Index);
@@ -224,7 +223,7 @@ namespace VelveRen.Classes
                 }
 
                 ML.LibFile = Index;
-                PlayerLibUtils.SetStatusDisp(Convert.ToDecimal((NewIndex * _LibraryThreshhold) / iItemCount).ToString("0.0") + "%", true);
+                PlayerLibUtils.SetStatusDisp(Convert.ToDecimal((NewIndex * 100) / iItemCount).ToString("0.0") + "%", true);
             }
             SaveLibraryChunk(Index);
 
@@ -255,7 +254,7 @@ namespace VelveRen.Classes
 
                 iPos = 0;
 
-                PlayerLibUtils.SetStatusDisp(Convert.ToDecimal((LibFileIndex * _LibraryThreshhold) / LibFiles.Length).ToString("0.0") + "%", true);
+                PlayerLibUtils.SetStatusDisp(Convert.ToDecimal((LibFileIndex * 100) / LibFiles.Length).ToString("0.0") + "%", true);
 
                 string sAll = File.ReadAllText(LibFiles[LibFileIndex]);
                 string sFileID = Path.GetFileNameWithoutExtension(LibFiles[LibFileIndex]);
@@ -276,8 +275,7 @@ namespace VelveRen.Classes
                             MediaListing ML = new MediaListing(s, sFileID);
                             ML.SerialID = _NextSerialIndex;
                             _NextSerialIndex++;
-                            string F = ML.FileName;
-                            string Folder = Path.GetDirectoryName(F);
+                            string Folder = Path.GetDirectoryName(ML.FileName);
                             if (File.Exists(ML.FileName) || !Directory.Exists(Folder))
                             {
                                 Library.Add(ML);
@@ -337,8 +335,8 @@ namespace VelveRen.Classes
             bool OldMute = WiMP.settings.mute;
             try
             {
-                string[] Folders = Directory.GetFiles(pFolder);
-                string[] Files = Folders.Where(s => FileIsInExtList(s, pExts)).ToArray();
+                string[] AllFiles = Directory.GetFiles(pFolder);
+                string[] Files = AllFiles.Where(s => FileIsInExtList(s, pExts)).ToArray();
                 int iIndex;
                 MediaListing ML;
                 WiMP.settings.mute = true;
@@ -397,22 +395,22 @@ namespace VelveRen.Classes
 
         public void CopyWiMPLibrary()
         {
-            IWMPPlaylist PreferenceList = WiMP.mediaCollection.getByAttribute("MediaType", "audio");
+            IWMPPlaylist AudioList = WiMP.mediaCollection.getByAttribute("MediaType", "audio");
             int iIndex;
-            for (int Tf = 0; Tf < PreferenceList.count; Tf++)
+            for (int ItemIndex = 0; ItemIndex < AudioList.count; ItemIndex++)
             {
                 MediaListing ml = new MediaListing();
-                ml.FileName = PreferenceList.get_Item(Tf).sourceURL;
-                ml.Title = PreferenceList.get_Item(Tf).getItemInfo("Title");
+                ml.FileName = AudioList.get_Item(ItemIndex).sourceURL;
+                ml.Title = AudioList.get_Item(ItemIndex).getItemInfo("Title");
                 ml.VolumeTweak = RMVolumeTweak.vtNormal;
-                ml.Duration = PreferenceList.get_Item(Tf).duration;
-                ml.Album = PreferenceList.get_Item(Tf).getItemInfo("Album");
-                ml.Artist = PreferenceList.get_Item(Tf).getItemInfo("Artist");
-                ml.Genre = PreferenceList.get_Item(Tf).getItemInfo("Genre");
-                ml.UserRating = PlayerLibUtils.RatingNumberToStars(PreferenceList.get_Item(Tf).getItemInfo("UserRating"));
+                ml.Duration = AudioList.get_Item(ItemIndex).duration;
+                ml.Album = AudioList.get_Item(ItemIndex).getItemInfo("Album");
+                ml.Artist = AudioList.get_Item(ItemIndex).getItemInfo("Artist");
+                ml.Genre = AudioList.get_Item(ItemIndex).getItemInfo("Genre");
+                ml.UserRating = PlayerLibUtils.RatingNumberToStars(AudioList.get_Item(ItemIndex).getItemInfo("UserRating"));
 
                 PlayerLibUtils.SetStatusDisp("Adding " + ml.FileName, false);
-                PlayerLibUtils.SetStatusDisp((Convert.ToDecimal(Tf * _LibraryThreshhold) / (decimal)PreferenceList.count).ToString("0.0") + "%", true);
+                PlayerLibUtils.SetStatusDisp((Convert.ToDecimal(ItemIndex * 100) / AudioList.count).ToString("0.0") + "%", true);
 
                 iIndex = Library.FindIndex(x => MediaListingIsFile(x, ml.FileName));
                 if (iIndex < 0)
