@@ -43,26 +43,26 @@ namespace VelveRen.Classes
             {
                 this.ItemType = RMPlaylistItemType.rmPTRule;
                 split = 5;
-                var ruletype = pItemLine.IndexOf(":", split);
-                var RuleType = pItemLine.Substring(split, ruletype - split);
-                split = ruletype + 1;
+                var pos = pItemLine.IndexOf(":", split);
+                var ruleName = pItemLine.Substring(split, pos - split);
+                split = pos + 1;
                 this.KeyValue = pItemLine.Substring(split).Trim();
                 this.Settings = "";
-                ruletype = RuleType.IndexOf("[");
-                if (ruletype > 0)
+                pos = ruleName.IndexOf("[");
+                if (pos > 0)
                 {
-                    this.Settings = RuleType.Substring(ruletype).Replace("]", "").Replace("[", "");
-                    RuleType = RuleType.Substring(0, ruletype);
+                    this.Settings = ruleName.Substring(pos).Replace("]", "").Replace("[", "");
+                    ruleName = ruleName.Substring(0, pos);
                 }
 
-                this.RuleType = StringToRuleType(RuleType);
+                this.RuleType = StringToRuleType(ruleName);
                 if ((this.RuleType == RMPlaylistRuleType.rmRTDuration) || (this.RuleType == RMPlaylistRuleType.rmRTRating))
                 {
-                    ruletype = this.KeyValue.IndexOf("-");
-                    if (ruletype > -1)
+                    pos = this.KeyValue.IndexOf("-");
+                    if (pos > -1)
                     {
-                        this.KeyValue2 = this.KeyValue.Substring(ruletype + 1);
-                        this.KeyValue = this.KeyValue.Substring(0, ruletype);
+                        this.KeyValue2 = this.KeyValue.Substring(pos + 1);
+                        this.KeyValue = this.KeyValue.Substring(0, pos);
                     }
                 }
             }
@@ -166,10 +166,10 @@ namespace VelveRen.Classes
             {
                 var kv = this.KeyValue;
                 if ((this.RuleType == RMPlaylistRuleType.rmRTDuration) || (this.RuleType == RMPlaylistRuleType.rmRTRating)) kv = this.KeyValue + "-" + this.KeyValue2;
-                var RuleType = "";
-                if ((this.RuleType == RMPlaylistRuleType.rmRTAlbum) || (this.RuleType == RMPlaylistRuleType.rmRTArtist) || (this.RuleType == RMPlaylistRuleType.rmRTGenre) || (this.RuleType == RMPlaylistRuleType.rmRTGenre) || (this.RuleType == RMPlaylistRuleType.rmRTMulti)) RuleType = this.Settings;
-                if (RuleType.Trim() != "") RuleType = "[" + RuleType + "]";
-                ret = "RULE:" + RuleTypeToString(this.RuleType) + RuleType + ":" + kv;
+                var settings = "";
+                if ((this.RuleType == RMPlaylistRuleType.rmRTAlbum) || (this.RuleType == RMPlaylistRuleType.rmRTArtist) || (this.RuleType == RMPlaylistRuleType.rmRTGenre) || (this.RuleType == RMPlaylistRuleType.rmRTGenre) || (this.RuleType == RMPlaylistRuleType.rmRTMulti)) settings = this.Settings;
+                if (settings.Trim() != "") settings = "[" + settings + "]";
+                ret = "RULE:" + RuleTypeToString(this.RuleType) + settings + ":" + kv;
             }
             else if (this.ItemType == RMPlaylistItemType.rmPTGroup)
             {
@@ -312,12 +312,12 @@ namespace VelveRen.Classes
 
         public override string ToString()
         {
-            var te = "";
-            if (this.SimpleList) te = "[SIMPLEMODE]\r\n";
+            var ret = "";
+            if (this.SimpleList) ret = "[SIMPLEMODE]\r\n";
 
-            foreach (var T in this.Items) te = te + T.ToString() + "\r\n";
+            foreach (var item in this.Items) ret = ret + item.ToString() + "\r\n";
 
-            return te;
+            return ret;
         }
 
         public List<MediaListing> Tracks => this.Items.Count > 0 ? PlayerLibUtils.MediaList.TracksBySerialIDs(this.Items[0].TrackList()) : null;
