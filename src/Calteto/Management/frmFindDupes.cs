@@ -279,7 +279,7 @@ namespace Calteto.Management
                         }
                     }
 
-                    if (ClearUnmatchablesAtDuration((DupeTimeGroup)lbDur.Items[liOrigIndex]))
+                    if (ClearUnmatchablesAtDuration(lDTG))
                     {
                         lbDur.Items.RemoveAt(liOrigIndex);
                         if (liOrigIndex >= lbDur.Items.Count)
@@ -310,24 +310,23 @@ namespace Calteto.Management
 
                 string lstrOrigFile = pML.FileName;
 
-                string ldocFN = Path.GetFileName(lstrOrigFile);
-                string ldocExt = Path.GetExtension(lstrOrigFile);
-                ldocFN = Path.GetFileNameWithoutExtension(lstrOrigFile);
+                string lstrExt = Path.GetExtension(lstrOrigFile);
+                string lstrName = Path.GetFileNameWithoutExtension(lstrOrigFile);
 
-                string lstrFNDest = Path.Combine(TartarusDirPath(), ldocFN + ldocExt);
+                string lstrFNDest = Path.Combine(TartarusDirPath(), lstrName + lstrExt);
                 int liSuffix = 1;
 
                 while (File.Exists(lstrFNDest))
                 {
                     liSuffix++;
-                    lstrFNDest = Path.Combine(TartarusDirPath(), ldocFN + " (" + liSuffix.ToString() + ")" + ldocExt);
+                    lstrFNDest = Path.Combine(TartarusDirPath(), lstrName + " (" + liSuffix.ToString() + ")" + lstrExt);
                 }
                 File.Copy(lstrOrigFile, lstrFNDest);
 
                 GC.Collect();
 
                 Thread.Sleep(500);
-                int liTimeOut = 0x00;
+                int liTimeOut = 0;
                 while (File.Exists(lstrOrigFile) && liTimeOut > 0)
                 {
                     liTimeOut--;
@@ -409,7 +408,7 @@ namespace Calteto.Management
             try
             {
                 FileInfo lfInfo = new FileInfo(_Listing.FileName);
-                decimal ldecBytes = (decimal)lfInfo.Length;
+                decimal ldecBytes = lfInfo.Length;
                 if (ldecBytes >= 786432)
                 {
                     lstrSize = " (" + (ldecBytes / 1024.0M / 1024.0M).ToString("#,0.###") + " MB)";
@@ -526,7 +525,7 @@ namespace Calteto.Management
             _Duration = pDuration;
         }
 
-        protected string _DurationString
+        protected string DurationString
         {
             get
             {
@@ -553,7 +552,7 @@ namespace Calteto.Management
 
         public override string ToString()
         {
-            return _DurationString + " (" + Count.ToString("#,0") + " items)";
+            return DurationString + " (" + Count.ToString("#,0") + " items)";
         }
 
         public void AddItem(MediaListing pML)
