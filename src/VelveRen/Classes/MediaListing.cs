@@ -129,7 +129,7 @@ namespace VelveRen.Classes
                         {
                             j = v.IndexOf("\r\n");
                             if (j > -1)
-                            { //More $tags to pull off
+                            { //More tags to pull off
                                 x = v.Substring(0, j).Trim();
                                 v = v.Substring(j + 2).Trim();
                                 if (x != "") Tags.Add(x); 

@@ -228,7 +228,6 @@ namespace VelveRen.Widgets
             tmpPLI.ItemType = RMPlaylistItemType.rmPTRule;
             TreeNode tmpTN = new TreeNode("Rule");
             tmpTN.SelectedImageIndex = tmpTN.ImageIndex;
-            tmpPLI.Settings = "";
             tmpPLI.RuleType = RMPlaylistRuleType.rmRTMulti;
             tmpPLI.Settings = "|*x*|";
             tmpTN.Tag = tmpPLI;
