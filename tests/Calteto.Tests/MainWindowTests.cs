@@ -231,7 +231,8 @@ namespace Calteto.Tests
                     Environment.CurrentDirectory = AudioDir;
                     File.WriteAllText("CustomFuncKeys.DAT", "FINDDUPES:1\r\n");
                     frmMain main = Start(Track("A1", "X", pDuration: 200, pFileName: files[0]), Track("A2", "X", pDuration: 200, pFileName: files[1]),
-                        Track("B1", "X", pDuration: 100, pFileName: files[2]), Track("B2", "X", pDuration: 100, pFileName: files[3]));
+                        Track("B1", "X", pDuration: 100, pFileName: files[2]), Track("B2", "X", pDuration: 100, pFileName: files[3]),
+                        Track("C1", "X", pDuration: 50, pFileName: Wav("c1.wav", 1, "C1", "X")), Track("C2", "X", pDuration: 50));
                     ToolStripMenuItem menu = Get<ToolStripMenuItem>(main, "miFindDupes");
                     Assert.True(menu.Available);
 
@@ -243,20 +244,24 @@ namespace Calteto.Tests
                         ClickLink(Get<LinkLabel>(f, "linkIgnore"));
                         groupsAfterIgnore = Get<ListBox>(f, "lbDur").Items.Count;
                         AnswerButton("Yes");
+                        AnswerButton("Yes");
                         Answer(m => { reported = true; ClickButton(m, "OK"); });
+                        ClickLink(Get<LinkLabel>(f, "linkDel2"));
+                        // C2's file is missing: deleting it drops the library entry.
                         ClickLink(Get<LinkLabel>(f, "linkDel2"));
                     });
                     menu.PerformClick();
 
-                    Assert.Equal(2, groups);
-                    Assert.Equal(1, groupsAfterIgnore);
+                    Assert.Equal(3, groups);
+                    Assert.Equal(2, groupsAfterIgnore);
                     Assert.False(reported);
                     string ignoreList = Path.Combine(DataDir, "Info", "Duplicates", "IgnoreList.DAT");
                     Assert.Equal(new[] { main._MediaInfo.Library[0].SerialID + "," + main._MediaInfo.Library[1].SerialID }, File.ReadAllLines(ignoreList));
                     Assert.False(File.Exists(files[3]));
                     Assert.True(File.Exists(Path.Combine(DataDir, "Info", "Tartarus", "b2.wav")));
-                    Assert.Equal(new[] { "A1", "A2", "B1" }, main._MediaInfo.Library.Select(x => x.Title));
+                    Assert.Equal(new[] { "A1", "A2", "B1", "C1" }, main._MediaInfo.Library.Select(x => x.Title));
                     Assert.DoesNotContain("b2.wav", File.ReadAllText(Path.Combine(LibraryDir, "00000001.DAT")));
+                    Assert.DoesNotContain("C2", File.ReadAllText(Path.Combine(LibraryDir, "00000001.DAT")));
                 }
                 finally
                 {

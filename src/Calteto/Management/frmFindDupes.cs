@@ -321,7 +321,18 @@ namespace Calteto.Management
                     liSuffix++;
                     lstrFNDest = Path.Combine(TartarusDirPath(), lstrName + " (" + liSuffix.ToString() + ")" + lstrExt);
                 }
-                File.Copy(lstrOrigFile, lstrFNDest);
+                try
+                {
+                    if (File.Exists(lstrOrigFile))
+                    {
+                        File.Copy(lstrOrigFile, lstrFNDest);
+                    }
+                }
+                catch
+                {
+                    MessageBox.Show("Error. Make sure you are running as administrator.");
+                    return lboolContinue;
+                }
 
                 GC.Collect();
 
