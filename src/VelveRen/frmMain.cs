@@ -157,7 +157,7 @@ namespace VelveRen
                 String[] strs = File.ReadAllLines(filename);
                 Playlist X = new Playlist(strs);
                 this._CurrentPlaylistName = pNewPlaylistName;
-                foreach (int I in X.SerialList)
+                foreach (int I in X.SerialList ?? new List<int>())
                 {
                     this._CurrentPlaylistSerials.Add(I);
                 }

@@ -112,6 +112,7 @@ namespace Calteto.Tests
             {
                 Directory.CreateDirectory(PlaylistDir);
                 File.WriteAllLines(PlaylistFile("Rock"), _RockLines);
+                File.WriteAllText(PlaylistFile("Empty"), ""); // as the editor saves an empty tree
                 frmMain main = StartLibrary();
                 Label header = Get<Label>(main, "lblCurrentTrackLibHeader");
 
@@ -122,6 +123,10 @@ namespace Calteto.Tests
                 Click(main, "miLoadListFullLibrary");
                 Assert.Equal(4, Rows(main).Count);
                 Assert.Equal("Full Library", header.Text);
+
+                Get<ToolStripMenuItem>(main, "miLoadPlaylist").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Empty").PerformClick();
+                Assert.Empty(Rows(main));
+                Assert.Equal("Playlist: Empty", header.Text);
             });
         }
 
