@@ -42,6 +42,7 @@ namespace Calteto.Tests
             Run(() =>
             {
                 frmMain main = StartLibrary();
+                bool keptOnCancel = false;
                 Answer(f =>
                 {
                     UC_PlaylistEditor editor = Get<UC_PlaylistEditor>(f, "uC_PlaylistEditor1");
@@ -57,11 +58,16 @@ namespace Calteto.Tests
                     Get<ComboBox>(editor, "cbRuleType").SelectedItem = "Rating";
                     Get<ComboBox>(editor, "ddlKeyValue").Text = "4 Stars";
                     Get<ComboBox>(editor, "ddlKeyValue2").Text = "5 Stars";
+                    // Cancel on the name prompt saves nothing and leaves the editor open.
+                    Answer(n => ClickButton(n, "Cancel"));
                     AnswerName("Rock");
+                    ClickButton(f, "Save");
+                    keptOnCancel = f.Visible && !File.Exists(PlaylistFile("Rock"));
                     ClickButton(f, "Save");
                 });
                 Click(main, "addPlaylistToolStripMenuItem");
 
+                Assert.True(keptOnCancel);
                 Assert.Equal(_RockLines, PlaylistLines("Rock"));
                 Assert.Contains("Rock", MenuTexts(main, "miLoadPlaylist"));
                 Assert.Contains("Rock", MenuTexts(main, "miDeletePlaylistRoot"));

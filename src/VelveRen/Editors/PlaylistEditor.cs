@@ -24,6 +24,10 @@ namespace VelveRen.Editors
         private void btnSave_Click(object sender, EventArgs e)
         {
             uC_PlaylistEditor1.SavePlaylist();
+            if (uC_PlaylistEditor1.PlaylistName == "")
+            {
+                return;
+            }
             PlayerLibUtils.MainForm.LoadPlaylistDropdownMenu();
             this.Close();
         }

@@ -158,6 +158,10 @@ namespace VelveRen.Widgets
                         PlaylistName = tmpName;
                     }
                 }
+                else
+                {
+                    return;
+                }
             }
 
             string tmpPlaylistName = GetPlaylistFileName(PlaylistName);
