@@ -190,6 +190,12 @@ namespace Calteto.Tests
                 MediaListing stored = Assert.Single(main._MediaInfo.Library);
                 Assert.Equal(RMRatingStars.ur4Stars, stored.UserRating);
                 Assert.Equal(RMVolumeTweak.vtQuiet, stored.VolumeTweak);
+
+                BlockLibraryFile();
+                bool reported = false;
+                Answer(f => { reported = true; ClickButton(f, "OK"); });
+                Get<ComboBox>(panel, "ddlRating").SelectedIndex = 2;
+                Assert.True(reported);
             });
         }
 

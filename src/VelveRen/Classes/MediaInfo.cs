@@ -433,7 +433,10 @@ namespace VelveRen.Classes
                 GetMediaListingBySerialIndex(pSerialIndex).VolumeTweak = pVolumeTweak;
                 SaveChunkForSerialIndex(pSerialIndex);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error saving the library.\n" + ex.Message);
+            }
         }
 
         public void SetRating(int pSerialIndex, RMRatingStars pRatingStars)
@@ -443,7 +446,10 @@ namespace VelveRen.Classes
                 GetMediaListingBySerialIndex(pSerialIndex).UserRating = pRatingStars;
                 SaveChunkForSerialIndex(pSerialIndex);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error saving the library.\n" + ex.Message);
+            }
         }
 
         public void SetRating(int pSerialIndex, int pRating)
@@ -453,7 +459,10 @@ namespace VelveRen.Classes
                 GetMediaListingBySerialIndex(pSerialIndex).UserRating = PlayerLibUtils.RatingNumberToStars(pRating);
                 SaveChunkForSerialIndex(pSerialIndex);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error saving the library.\n" + ex.Message);
+            }
         }
 
         public void SetTags(int pSerialIndex, List<string> pTags)
@@ -463,7 +472,10 @@ namespace VelveRen.Classes
                 GetMediaListingBySerialIndex(pSerialIndex).Tags = pTags;
                 SaveChunkForSerialIndex(pSerialIndex);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error saving the library.\n" + ex.Message);
+            }
         }
 
         public void UpdateDuration(int pSerialIndex, double pDuration)
@@ -473,7 +485,10 @@ namespace VelveRen.Classes
                 GetMediaListingBySerialIndex(pSerialIndex).Duration = pDuration;
                 SaveChunkForSerialIndex(pSerialIndex);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error saving the library.\n" + ex.Message);
+            }
         }
 
         public bool AddTag(int pSerialIndex, string pTag)
