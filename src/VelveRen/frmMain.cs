@@ -678,7 +678,10 @@ namespace VelveRen
                                 File.Delete(fName);
                                 this.LoadPlaylistDropdownMenu();
                             }
-                            catch { }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show("Error deleting playlist " + PLName + ".\n" + ex.Message);
+                            }
                         }
                     }
                 }
