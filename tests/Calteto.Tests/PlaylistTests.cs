@@ -41,8 +41,10 @@ namespace Calteto.Tests
         {
             Run(() =>
             {
-                frmMain main = StartLibrary();
+                // The last artist and the first genre are the same word.
+                frmMain main = Start(Track("Dancing Queen", "ABBA"), Track("Untitled", "Unknown", pGenre: "Unknown"));
                 bool keptOnCancel = false;
+                string[] genreHints = null;
                 Answer(f =>
                 {
                     UC_PlaylistEditor editor = Get<UC_PlaylistEditor>(f, "uC_PlaylistEditor1");
@@ -50,6 +52,8 @@ namespace Calteto.Tests
                     Click(editor, "aNDToolStripMenuItem");
                     TreeNode group = tree.SelectedNode;
                     Click(editor, "miAddRule");
+                    Get<ComboBox>(editor, "cbRuleType").SelectedItem = "Genre";
+                    genreHints = Get<ComboBox>(editor, "ddlKeyValue").Items.Cast<string>().ToArray();
                     Get<ComboBox>(editor, "cbRuleType").SelectedItem = "Artist";
                     Get<ComboBox>(editor, "ddlKeyValue").Text = "ABBA";
                     Get<RadioButton>(editor, "rbWholeWord").Checked = true;
@@ -68,6 +72,7 @@ namespace Calteto.Tests
                 Click(main, "addPlaylistToolStripMenuItem");
 
                 Assert.True(keptOnCancel);
+                Assert.Equal(new[] { "Unknown" }, genreHints);
                 Assert.Equal(_RockLines, PlaylistLines("Rock"));
                 Assert.Contains("Rock", MenuTexts(main, "miLoadPlaylist"));
                 Assert.Contains("Rock", MenuTexts(main, "miDeletePlaylistRoot"));

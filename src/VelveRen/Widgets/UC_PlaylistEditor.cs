@@ -39,6 +39,7 @@ namespace VelveRen.Widgets
                 lastArtist = ml.Artist.Trim().ToUpper();
             }
 
+            lastArtist = "";
             foreach (MediaListing ml in PlayerLibUtils.MediaList.Library.Where(x => x.Genre != "" && x.Genre != null).OrderBy(x => x.Genre.ToUpper().Trim()))
             {
                 if (ml.Genre.Trim().ToUpper() != lastArtist)
