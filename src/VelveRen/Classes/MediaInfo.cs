@@ -13,7 +13,7 @@ namespace VelveRen.Classes
     {
         #region Var Defaults
         protected const string _AudioExt = ".MP3,.MP4,.WAV,.MID,.MIDI";
-        protected const string _VideoExt = ".AVI,.MPG,.MPEG,*.RM";
+        protected const string _VideoExt = ".AVI,.MPG,.MPEG,.RM";
         protected const string _DefaultExt = ".MP3,.MP4,.WAV,.MID,.MIDI";
         private const int _LibraryThreshold = 100;
         #endregion
