@@ -575,6 +575,7 @@ namespace VelveRen
             Editors.PlaylistEditor PLE = new Editors.PlaylistEditor();
             PLE.InitForAdd();
             PLE.ShowDialog();
+            PLE.Dispose();
         }
         private void editPlaylistToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -584,6 +585,7 @@ namespace VelveRen
                 Editors.PlaylistEditor PLE = new Editors.PlaylistEditor();
                 PLE.LoadPlaylist(PLName);
                 PLE.ShowDialog();
+                PLE.Dispose();
             }
 
         }
@@ -658,6 +660,7 @@ namespace VelveRen
             GenericForms.LibraryItemSelector LIS = new GenericForms.LibraryItemSelector();
             LIS.LoadFullLibrary();
             LIS.ShowDialog();
+            LIS.Dispose();
 
         }
 
